@@ -54,12 +54,14 @@ namespace TELLERA.SQLAngel.Service.Dts100PkgParser
         }
 
         /// <summary>
-        /// Compares the wrapped constraint with obj as given. obj is not unwrapped, unlike
-        /// Dts10Sequence.Equal, so passing another wrapper here does not match the same constraint.
+        /// Compares the wrapped constraint with obj, unwrapping obj first when it is another
+        /// Dts10PrecedenceConstraint, as Dts10Sequence.Equal does, so two wrappers of the same
+        /// constraint match.
         /// </summary>
         public bool Equal(object obj)
         {
-            return _precedenceConstraint.Equals(obj);
+            var other = obj as Dts10PrecedenceConstraint;
+            return _precedenceConstraint.Equals(other != null ? other._precedenceConstraint : obj);
         }
 
         private readonly PrecedenceConstraint _precedenceConstraint;
