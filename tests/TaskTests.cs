@@ -11,9 +11,9 @@ namespace Dts100PkgParser.Tests
     /// </summary>
     public class TaskTests
     {
-        private static List<T> Tasks<T>(string pkgPath = @"\Plans\Tasks")
+        private static List<T> Tasks<T>()
         {
-            return Store.Load(pkgPath).Executables.OfType<IDtsTaskHost>().Select(h => h.InnerObject).OfType<T>().ToList();
+            return Store.Load(@"\Plans\Tasks").Executables.OfType<IDtsTaskHost>().Select(h => h.InnerObject).OfType<T>().ToList();
         }
 
         [Fact]
@@ -158,10 +158,11 @@ namespace Dts100PkgParser.Tests
         [Fact]
         public void UnmappedValuesThrowFromTheGetter()
         {
-            IDtsDbMaintenanceBackupTask backup = Tasks<IDtsDbMaintenanceBackupTask>(@"\Plans\Unmapped").Single();
-            IDbMaintenanceFileCleanupTask cleanup = Tasks<IDbMaintenanceFileCleanupTask>(@"\Plans\Unmapped").Single();
-            IDbMaintenanceUpdateStatisticsTask statistics = Tasks<IDbMaintenanceUpdateStatisticsTask>(@"\Plans\Unmapped").Single();
-            var sequence = Store.Load(@"\Plans\Unmapped").Executables.OfType<IDtsSequence>().Single();
+            List<IDtsExecutable> steps = Store.Load(@"\Plans\Unmapped").Executables.ToList();
+            var backup = (IDtsDbMaintenanceBackupTask)((IDtsTaskHost)steps[0]).InnerObject;
+            var cleanup = (IDbMaintenanceFileCleanupTask)((IDtsTaskHost)steps[1]).InnerObject;
+            var statistics = (IDbMaintenanceUpdateStatisticsTask)((IDtsTaskHost)steps[2]).InnerObject;
+            var sequence = (IDtsSequence)steps[3];
 
             Assert.Throws<ArgumentOutOfRangeException>(() => backup.DatabaseSelectionType);
             Assert.Throws<ArgumentOutOfRangeException>(() => backup.ObjectTypeSelection);
