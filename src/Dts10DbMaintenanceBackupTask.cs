@@ -53,15 +53,14 @@ namespace TELLERA.SQLAngel.Service.Dts100PkgParser
         }
 
         /// <summary>
-        /// Append is reported as CreateSubfolder. Only Append and Overwrite are mapped; anything
-        /// else throws.
+        /// Only Append and Overwrite are mapped; anything else throws.
         /// </summary>
         private DtsActionForExistingBackups ToDtsActionForExistingBackups(ActionForExistingBackups existingBackupsAction)
         {
             switch (existingBackupsAction)
             {
                 case ActionForExistingBackups.Append:
-                    return DtsActionForExistingBackups.CreateSubfolder;
+                    return DtsActionForExistingBackups.Append;
                 case ActionForExistingBackups.Overwrite:
                     return DtsActionForExistingBackups.Overwrite;
                 default:

@@ -42,7 +42,7 @@ namespace Dts100PkgParser.Tests
             Assert.Equal("/backups", task.DestinationAutoFolderPath);
             Assert.Equal(DtsDestinationType.ExistingFile, task.DestinationCreationType);
             Assert.Equal(new[] { "/b/one.bak", "/b/two.bak" }, task.DestinationManualList);
-            Assert.Equal(DtsActionForExistingBackups.CreateSubfolder, task.ExistingBackupsAction);
+            Assert.Equal(DtsActionForExistingBackups.Append, task.ExistingBackupsAction);
             Assert.Equal(new DateTime(2027, 1, 31), task.ExpireDate);
             Assert.Equal(14, task.RetainDays);
             Assert.Equal(DtsBackupCompressionOptions.Off, task.BackupCompressionOption);

@@ -48,7 +48,7 @@ namespace TELLERA.SQLAngel.Service.DtsCommon
 
     public enum DtsActionForExistingBackups
     {
-        CreateSubfolder,
+        Append,
         Overwrite
     }
 
